@@ -62,17 +62,21 @@ public class Routine : MonoBehaviour
             anim.SetBool("OnGround", true);
             anim.SetFloat("Forward",0f);
         }
+        if (CompareTag("Patrolling") && Routes.Count > 0)
+        {
+            navigate(CurrentRoute);
+        }
     }
 
     void OnTriggerEnter(Collider other)
     {
         if (other.gameObject.CompareTag("PatrolPoint"))
         {
-            // Only the expected waypoint counts; others are ignored. Routes[i] is read before the
-            // count check, so an empty list throws here.
-            if (other.gameObject == Routes[i] && CompareTag("Patrolling"))
+            // Only the expected waypoint counts; others are ignored. The count is checked before
+            // Routes[i] is read, so an empty list is ignored too.
+            if (Routes.Count > 0)
             {
-                if (Routes.Count > 0)
+                if (other.gameObject == Routes[i] && CompareTag("Patrolling"))
                 {
                     // The index wraps, so the last waypoint leads back to the first.
                     if (i == Routes.Count - 1)
