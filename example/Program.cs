@@ -24,7 +24,7 @@ public static class Program
         {
             animal.SendMessage("OnMouseDown");
             var on = new[] { alien, animal1, animal2 }.Where(b => Controllers(b).All(c => c)).Select(b => b.name);
-            Console.WriteLine($"click {animal.name}: alien {alien.activeSelf}, camera on {cam.GetComponent<myAutoCam>().Target.gameObject.name}, controlled {string.Join(" ", on)}");
+            Console.WriteLine($"click {animal.name}: alien active {alien.activeSelf}, camera on {cam.GetComponent<myAutoCam>().Target.gameObject.name}, controlled {string.Join(" ", on)}");
         }
         guard.SendMessage("OnTriggerEnter", guard.GetComponent<Routine>().Routes[0].GetComponent<Collider>());
         Console.Write("guard " + guard.tag);
@@ -42,14 +42,17 @@ public static class Program
     public static void BuildLevel()
     {
         SceneManager.LoadScene("Level");
-        (alien = Make("Alien", 0, 0, "Alien")).AddComponent<Alien>();
+        alien = Make("Alien", 0, 0, "Alien");
+        alien.AddComponent<Alien>();
         animal1 = Make("Animal1", 5, 0);
         animal2 = Make("Animal2", -5, 0);
         foreach (var body in new[] { alien, animal1, animal2 })
         {
             if (body != alien) body.AddComponent<Animal>();
             if (body != alien) body.AddComponent<Cambio>();
-            body.AddComponent<ThirdPersonCharacter>().enabled = body.AddComponent<ThirdPersonUserControl>().enabled = body.AddComponent<FirstPersonController>().enabled = body == alien;
+            body.AddComponent<ThirdPersonCharacter>().enabled = body == alien;
+            body.AddComponent<ThirdPersonUserControl>().enabled = body == alien;
+            body.AddComponent<FirstPersonController>().enabled = body == alien;
         }
         cam = Make("Camera", 0, -8, "MainCamera");
         cam.AddComponent<myAutoCam>().MasterCharacter = alien;
@@ -62,10 +65,12 @@ public static class Program
         guard.AddComponent<NavMeshAgent>();
         guard.AddComponent<Animator>();
         guard.AddComponent<Routine>().Routes = new() { Make("Point1", 0, 10, "PatrolPoint"), Make("Point2", 10, 10, "PatrolPoint") };
-        var rotacion = (mover = Make("Mover")).AddComponent<Rotacion>();
+        mover = Make("Mover");
+        var rotacion = mover.AddComponent<Rotacion>();
         rotacion.velocidad = 1;
         rotacion.velocidadRotacion = 90;
-        (winZone = Make("WinZone")).AddComponent<WinZone>();
+        winZone = Make("WinZone");
+        winZone.AddComponent<WinZone>();
     }
 
     public static void Frames(int count)
