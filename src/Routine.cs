@@ -101,6 +101,6 @@ public class Routine : MonoBehaviour
     }
     void Rectify()
     {
-        this.transform.Rotate(2, this.transform.rotation.y, this.transform.rotation.z);
+        this.transform.eulerAngles = new Vector3(2, this.transform.eulerAngles.y, this.transform.eulerAngles.z);
     }
 }

@@ -3,10 +3,12 @@ using UnityEngine;
 public class WinZone : MonoBehaviour {
 
 	/// <summary>
-	/// Any collider entering wins, with no check of what it is.
+	/// Only a body (the alien or an animal) entering wins.
 	/// </summary>
 	void OnTriggerEnter(Collider other){
-		Alien.Win ();
+		if (other.GetComponent<Body> () != null) {
+			Alien.Win ();
+		}
 	}
     
 }

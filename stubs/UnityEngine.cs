@@ -30,8 +30,6 @@ namespace UnityEngine
         }
     }
 
-    public struct Quaternion { public float x, y, z, w; }
-
     public class GameObject
     {
         internal static List<GameObject> all = new();
@@ -66,11 +64,15 @@ namespace UnityEngine
         public Transform parent;
         N.Quaternion q = N.Quaternion.Identity;
         const float Deg = MathF.PI / 180;
-        public Quaternion rotation => new Quaternion { x = q.X, y = q.Y, z = q.Z, w = q.W };
-        public Vector3 forward => Vector3.From(N.Vector3.Transform(N.Vector3.UnitZ, q));
-        public void Translate(Vector3 v) => position = Vector3.From(position.V + N.Vector3.Transform(v.V, q));
-        public void Rotate(Vector3 e) => Rotate(e.x, e.y, e.z);
-        public void Rotate(float x, float y, float z) => q *= N.Quaternion.CreateFromYawPitchRoll(y * Deg, x * Deg, z * Deg);
+        public Vector3 forward => Dir(N.Vector3.UnitZ);
+        Vector3 Dir(N.Vector3 v) => Vector3.From(N.Vector3.Transform(v, q));
+        public Vector3 eulerAngles
+        {
+            get => new Vector3(MathF.Asin(-forward.y), MathF.Atan2(forward.x, forward.z), MathF.Atan2(Dir(N.Vector3.UnitX).y, Dir(N.Vector3.UnitY).y)) * (1 / Deg);
+            set { q = N.Quaternion.Identity; Rotate(value); }
+        }
+        public void Translate(Vector3 v) => position = position + Dir(v.V);
+        public void Rotate(Vector3 e) => q *= N.Quaternion.CreateFromYawPitchRoll(e.y * Deg, e.x * Deg, e.z * Deg);
         public void LookAt(Vector3 target)
         {
             var d = N.Vector3.Normalize(target.V - position.V);
