@@ -16,14 +16,14 @@ public class ProgressBar : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
-		background = GetComponent <Image> () as Image;
+		background = GetComponent <Image> ();
 		foreach (Component comp in GetComponentsInChildren<Component>()) {
 			if (comp is Image && ((Image)comp).type == Image.Type.Filled) {
 				progress = (Image)comp;
 				break;
 			}
 		}
-		text = GetComponentInChildren <Text> () as Text;
+		text = GetComponentInChildren <Text> ();
 	}
 	
 	// Update is called once per frame
@@ -61,7 +61,7 @@ public class ProgressBar : MonoBehaviour {
 
 	void updateFillAmount() {
 		// For example, current 25 and max 100 give a fill of 0.25.
-		progress.fillAmount = (float)current / (float)max;
+		progress.fillAmount = current / max;
 	}
 	public Image Background {
 		get {
