@@ -7,7 +7,7 @@ public class Alien : Body {
 
     public Animal animalPossesed;
     public static Alien Singleton;
-    public float Life = 100;
+    public float Life = MaxLife;
 
     public override void Start()
     {
