@@ -36,7 +36,7 @@ public class Routine : MonoBehaviour
         // State lives in the tag: Triggered chases, Tame idles, Patrolling advances waypoints.
         if (CompareTag("Triggered"))
         {
-            // The first Triggered frame sets a 300-frame window and turns once; trig stops a
+            // The first Triggered frame sets a 300-frame window and rectifies once; trig stops a
             // repeat during the window.
             if (!trig) {
                 Timer = 300;
@@ -49,7 +49,7 @@ public class Routine : MonoBehaviour
             {
                 Timer--;
             }
-            // When the count ends, the timer goes back to 100 and trig clears, so the turn fires
+            // When the count ends, the timer goes back to 100 and trig clears, so Rectify runs
             // again next frame while the tag stays Triggered.
             if (Timer <= 0)
             {
